@@ -66,10 +66,9 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
                 connection = dataLibrary.GetConnection();
                 reportData = new DataSet();
                 
-                // Convert.ToInt16 throws OverflowException for IDs above 32767 or below -32768,
-                // even though the result is stored in an int.
-                quotID = Convert.ToInt16(processParameters["QuotID"].Value);
-                ScenID = Convert.ToInt16(processParameters["ScenID"].Value);
+                // Quotation and scenario IDs are read as int, the schema's type.
+                quotID = Convert.ToInt32(processParameters["QuotID"].Value);
+                ScenID = Convert.ToInt32(processParameters["ScenID"].Value);
                
                 // The fixed values 2 and 1 around the quotation ID are passed unchanged to
                 // spFRUlipQuotationListGet.

@@ -74,9 +74,9 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
                 connection = dataLibrary.GetConnection();
                 reportData = new DataSet();
 
-                // Convert.ToInt16 throws OverflowException for IDs above 32767 or below -32768.
-                quotID = Convert.ToInt16(processParameters["QuotID"].Value);
-                ScenID = Convert.ToInt16(processParameters["ScenID"].Value);
+                // Quotation and scenario IDs are read as int, the schema's type.
+                quotID = Convert.ToInt32(processParameters["QuotID"].Value);
+                ScenID = Convert.ToInt32(processParameters["ScenID"].Value);
                 
                 dtQuotation = dataLibrary.GetDataTable(DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spREQuotationGetRow " + quotID);
                 dtQuotation.TableName = "QuotationData";

@@ -71,7 +71,7 @@ namespace Tests
         public void WealthMachineLoadsTheQuotationAndScenarioAskedFor()
         {
             WealthMachineMaster report = new WealthMachineMaster(Connect());
-            Assert.Equal("NewDataSet QuotationData: 7 Ravi Plan B 20000 5 | IncomeProjectionData: 1 50; 2 60 | InvestmentpatternData: Debt 100 | PerformanceData: 1 4 | RecommendedFundData: Debt Fund 100", Describe(report.ProcessReportDataEx(Parameters("QuotID", "7", "ScenID", "8"), "GetWealthMachineData")));
+            Assert.Equal("NewDataSet QuotationData: 40000 Asha Plan A 50000 10 | IncomeProjectionData: 1 100 | InvestmentpatternData: Equity 70 | PerformanceData: 1 6.5 | RecommendedFundData: Equity Fund 60", Describe(report.ProcessReportDataEx(Parameters("QuotID", "40000", "ScenID", "40001"), "GetWealthMachineData")));
             Assert.Throws<Bralerio.AppServices.Exception.Exception>(() => report.ProcessReportDataEx(Parameters("QuotID", "7", "ScenID", "8"), "getWealthMachineData"));
         }
 
