@@ -6,17 +6,14 @@ namespace SqlServerStandIn
 {
     public class StandInCommand : SqliteCommand
     {
-        private SqlServerStandInConnection standInConnection = null;
-
         public StandInCommand(SqlServerStandInConnection connection)
         {
-            this.standInConnection = connection;
             this.Connection = connection;
         }
 
         public override SqliteDataReader ExecuteReader(CommandBehavior behavior)
         {
-            return standInConnection.ExecuteProcedure(CommandText, behavior);
+            return ((SqlServerStandInConnection)Connection).ExecuteProcedure(CommandText, behavior);
         }
     }
 }
