@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 using Bralerio.AppServices.Exception;
 using Bralerio.Shared.Report;
 using Bralerio.Shared.DataAccess;
@@ -70,7 +71,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 					startDate = Convert.ToDateTime(processParameters["StartDate"].Value);
 					// Dates go into the text in month/day/year form, for example 5 March 2010
 					// becomes '03/05/2010', so the server must read dates in that order.
-					sqlQueryNAV = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spAvailableNAVGet " + fundID + ",'" + startDate.ToString("MM/dd/yyyy") + "'";
+					sqlQueryNAV = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spAvailableNAVGet " + fundID + ",'" + startDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
 					dtNAVTable = dataLibrary.GetDataTable(sqlQueryNAV,CommandType.Text);
 					dtNAVTable.TableName = "NAVTable";
 					dstProcessedData.Tables.Add(dtNAVTable);
@@ -89,7 +90,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 					DateTime DateFrom = Convert.ToDateTime(processParameters["DateFrom"].Value);
 					DateTime DateTo = Convert.ToDateTime(processParameters["DateTo"].Value);
 
-					sqlQueryDividend = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spDividendAvailableGet " + fundID + " ,'" + DateFrom.ToString("MM/dd/yyyy") + "','" + DateTo.ToString("MM/dd/yyyy") + "'";
+					sqlQueryDividend = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spDividendAvailableGet " + fundID + " ,'" + DateFrom.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "','" + DateTo.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "'";
 					dtDividendTable = dataLibrary.GetDataTable(sqlQueryDividend,CommandType.Text);
 					dtDividendTable.TableName = "DividendTable";
 					dstProcessedData.Tables.Add(dtDividendTable);

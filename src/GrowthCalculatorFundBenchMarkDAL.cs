@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 using Bralerio.AppServices.Exception;
 using Bralerio.Shared.Report;
 using Bralerio.Shared.DataAccess;
@@ -44,9 +45,9 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 
                 connection = dataLibrary.GetConnection();
 
-                // The amount is put into the text in quotes using the current culture's decimal
+                // The amount is put into the text in quotes in the invariant culture's decimal
                 // format, for example 10000.50 becomes '10000.50'.
-                sqlQuery = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spGrowthCal " + fundID + " ,'" + investmentAmount + "'";
+                sqlQuery = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spGrowthCal " + fundID + " ,'" + investmentAmount.ToString(CultureInfo.InvariantCulture) + "'";
                 dstData =  dataLibrary.ExecuteDataset(CommandType.Text, sqlQuery);
                 
             }

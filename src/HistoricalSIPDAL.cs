@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Text;
 using Bralerio.AppServices.Exception;
 using Bralerio.Shared.Report;
@@ -69,8 +70,8 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
                     sbNAVQueryBuilder.Append(fundID + ",'");
                     // Dates use the day/month-name/year form, for example 5 March 2010 becomes
                     // '05/Mar/2010', unlike the comparative report's month/day/year; the month
-                    // name follows the current culture.
-                    sbNAVQueryBuilder.Append(startDate.ToString("dd/MMM/yyyy") + "'");
+                    // name and separator are the invariant culture's, whatever the current culture.
+                    sbNAVQueryBuilder.Append(startDate.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'");
                     dtNAVTable = dataLibrary.GetDataTable(sbNAVQueryBuilder.ToString(), CommandType.Text);
                     dtNAVTable.TableName = "NAVTable";
                     dstProcessedData.Tables.Add(dtNAVTable);
@@ -89,7 +90,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
                     DateFrom = Convert.ToDateTime(processParameters["DATEFROM"].Value);
                     DateTo = Convert.ToDateTime(processParameters["DATETO"].Value);
 
-                    sqlQueryDividend = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spDividendAvailableGet " + fundID + " ,'" + DateFrom.ToString("dd/MMM/yyyy") + "','" + DateTo.ToString("dd/MMM/yyyy") + "'";
+                    sqlQueryDividend = "EXECUTE " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spDividendAvailableGet " + fundID + " ,'" + DateFrom.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "','" + DateTo.ToString("dd/MMM/yyyy", CultureInfo.InvariantCulture) + "'";
                     dtDividendTable = dataLibrary.GetDataTable(sqlQueryDividend, CommandType.Text);
                     dtDividendTable.TableName = "DividendTable";
                     dstProcessedData.Tables.Add(dtDividendTable);
