@@ -71,7 +71,7 @@ namespace Tests
         public void WealthMachineLoadsTheQuotationAndScenarioAskedFor()
         {
             WealthMachineMaster report = new WealthMachineMaster(Connect());
-            Assert.Equal("NewDataSet QuotationData: 40000 Asha Plan A 50000 10 | IncomeProjectionData: 1 100 | InvestmentpatternData: Equity 70 | PerformanceData: 1 6.5 | RecommendedFundData: Equity Fund 60", Describe(report.ProcessReportDataEx(Parameters("QuotID", "40000", "ScenID", "40001"), "GetWealthMachineData")));
+            Assert.Equal("NewDataSet QuotationData: 40000 Asha Plan A 50000 10 | IncomeProjectionData: 1 100; 2 150 | InvestmentpatternData: Equity 70 | PerformanceData: 1 6.5 | RecommendedFundData: Equity Fund 60", Describe(report.ProcessReportDataEx(Parameters("QuotID", "40000", "ScenID", "40001"), "GetWealthMachineData")));
             Assert.Throws<Bralerio.AppServices.Exception.Exception>(() => report.ProcessReportDataEx(Parameters("QuotID", "7", "ScenID", "8"), "getWealthMachineData"));
         }
 
@@ -79,14 +79,14 @@ namespace Tests
         public void FreedomULIPLoadsTheQuotationAndScenarioAskedFor()
         {
             FreedomULIPDALMaster report = new FreedomULIPDALMaster(Connect());
-            Assert.Equal("NewDataSet QuotationData: 7 Ravi Plan B 20000 5 | FundInvestmentData: 1 19000; 2 39000 | InsuranceData: 1 200000; 2 200000 | CashFlowData: 1 -20000; 2 -20000 | InvestmentpatternData: Debt 100 | PerformanceData: 1 4 | RecommendedFundData: Debt Fund 100", Describe(report.ProcessReportDataEx(Parameters("QuotID", "7", "ScenID", "8"), null)));
+            Assert.Equal("NewDataSet QuotationData: 40000 Asha Plan A 50000 10 | FundInvestmentData: 1 48000; 2 98000 | InsuranceData: 1 500000; 2 500000 | CashFlowData: 1 -50000; 2 -50000 | InvestmentpatternData: Equity 70 | PerformanceData: 1 6.5 | RecommendedFundData: Equity Fund 60", Describe(report.ProcessReportDataEx(Parameters("QuotID", "40000", "ScenID", "40001"), null)));
         }
 
         [Fact]
         public void MagicPlanDreamzLoadsTheQuotationAndScenarioAskedFor()
         {
             MagicPlanDreamzMaster report = new MagicPlanDreamzMaster(Connect());
-            Assert.Equal("NewDataSet QuotationData: 7 Ravi Plan B 20000 5 | ObjectiveData: Pension 2041 500 | InvestmentpatternData: Debt 100 | PerformanceData: 1 4 | RecommendedFundData: Debt Fund 100 | FundInvestmentData: Debt Fund 20000", Describe(report.ProcessReportDataEx(Parameters("QuotID", "7", "ScenID", "8"), null)));
+            Assert.Equal("NewDataSet QuotationData: 40000 Asha Plan A 50000 10 | ObjectiveData: Retirement 2040 900 | InvestmentpatternData: Equity 70 | PerformanceData: 1 6.5 | RecommendedFundData: Equity Fund 60 | FundInvestmentData: Equity Fund 30000", Describe(report.ProcessReportDataEx(Parameters("QuotID", "40000", "ScenID", "40001"), null)));
         }
 
         [Fact]
