@@ -49,7 +49,6 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         {
             int quotID = 0;
             int ScenID = 0;
-            int Illustration = 0;
 
             DataSet reportData = null;
             DataTable dtQuotation = null;

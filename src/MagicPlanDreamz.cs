@@ -49,7 +49,6 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         {
             int quotID = 0;
             int ScenID = 0;
-            int Illustration = 0;
 
             DataSet reportData = null;
             DataTable dtQuotation = null;
@@ -74,11 +73,9 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
                 dtQuotation.TableName = "QuotationData";
                 reportData.Tables.Add(dtQuotation);
 
-                // The same variable is reused, but the first table is already in the data set
-                // under "QuotationData", so both tables remain.
-                dtQuotation = dataLibrary.GetDataTable(DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spMagiPlanDreamzGetData " + quotID + ",R");
-                dtQuotation.TableName = "ObjectiveData";
-                reportData.Tables.Add(dtQuotation);
+                dtObjectiveData = dataLibrary.GetDataTable(DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spMagiPlanDreamzGetData " + quotID + ",R");
+                dtObjectiveData.TableName = "ObjectiveData";
+                reportData.Tables.Add(dtObjectiveData);
 
 
                 dtInvestmentpattern = dataLibrary.GetDataTable("Execute " + DBSettings.AppDBName(dataLibrary.DBInUse) + "." + DBSettings.DBObjectOwner + ".spRERiskAppetiteGet " + quotID);
