@@ -23,11 +23,11 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         /// </summary>
         public DataSet ProcessReportDataEx(ProcessParameters processParameters, string methodName)
         {
-            FreedomULIPDAL FreedomULIPDAL = null;
+            FreedomULIPDAL freedomULIPDAL = null;
             try
             {
-                FreedomULIPDAL = new FreedomULIPDAL(this.dataLibrary);
-                return FreedomULIPDAL.ProcessReportDataEx(processParameters, methodName);
+                freedomULIPDAL = new FreedomULIPDAL(this.dataLibrary);
+                return freedomULIPDAL.ProcessReportDataEx(processParameters, methodName);
             }
             catch
             {
@@ -35,16 +35,16 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                FreedomULIPDAL = null;
+                freedomULIPDAL = null;
             }
         }
         public DataSet ProcessReportData(ProcessParameters processParameters)
         {
-            FreedomULIPDAL FreedomULIPDAL = null;
+            FreedomULIPDAL freedomULIPDAL = null;
             try
             {
-                FreedomULIPDAL = new FreedomULIPDAL(this.dataLibrary);
-                return FreedomULIPDAL.ProcessReportData(processParameters);
+                freedomULIPDAL = new FreedomULIPDAL(this.dataLibrary);
+                return freedomULIPDAL.ProcessReportData(processParameters);
             }
             catch
             {
@@ -52,7 +52,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                FreedomULIPDAL = null;
+                freedomULIPDAL = null;
             }
         }
     }

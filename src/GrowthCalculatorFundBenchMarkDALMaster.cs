@@ -19,11 +19,11 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 
         public DataSet ProcessReportData(ProcessParameters processParameters)
         {
-            GrowthCalculatorFundBenchMarkDAL getFundBenchmarkDAL = null;
+            GrowthCalculatorFundBenchMarkDAL growthCalculatorDAL = null;
             try
             {
-                getFundBenchmarkDAL = new GrowthCalculatorFundBenchMarkDAL(this.dataLibrary);
-                return getFundBenchmarkDAL.ProcessReportData(processParameters);
+                growthCalculatorDAL = new GrowthCalculatorFundBenchMarkDAL(this.dataLibrary);
+                return growthCalculatorDAL.ProcessReportData(processParameters);
             }
             catch
             {
@@ -31,7 +31,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                getFundBenchmarkDAL = null;
+                growthCalculatorDAL = null;
             }
         }
     }

@@ -19,12 +19,12 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 
         public DataSet ProcessReportData(ProcessParameters processParameters)
         {
-            HistoricalSIPDAL HistoricalSIPDAL = null;
+            HistoricalSIPDAL historicalSIPDAL = null;
             try
             {
                 
-                HistoricalSIPDAL = new HistoricalSIPDAL(this.dataLibrary);
-                return HistoricalSIPDAL.ProcessReportData(processParameters);
+                historicalSIPDAL = new HistoricalSIPDAL(this.dataLibrary);
+                return historicalSIPDAL.ProcessReportData(processParameters);
             }
             catch
             {
@@ -32,7 +32,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                HistoricalSIPDAL = null;
+                historicalSIPDAL = null;
             }
         }
     }

@@ -24,11 +24,11 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         /// </summary>
         public DataSet ProcessReportDataEx(ProcessParameters processParameters, string methodName)
         {
-            MagicPlanDreamz MagicPlanDreamz = null;
+            MagicPlanDreamz magicPlanDreamz = null;
             try
             {
-                MagicPlanDreamz = new MagicPlanDreamz(this.dataLibrary);
-                return MagicPlanDreamz.ProcessReportDataEx(processParameters, methodName);
+                magicPlanDreamz = new MagicPlanDreamz(this.dataLibrary);
+                return magicPlanDreamz.ProcessReportDataEx(processParameters, methodName);
             }
             catch
             {
@@ -36,7 +36,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                MagicPlanDreamz = null;
+                magicPlanDreamz = null;
             }
         }
         /// <summary>
@@ -44,7 +44,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         /// </summary>
         public DataSet ProcessReportData(ProcessParameters processParameters)
         {
-            MagicPlanDreamz MagicPlanDreamz = null;
+            MagicPlanDreamz magicPlanDreamz = null;
             try
             {
             }
@@ -54,7 +54,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                MagicPlanDreamz = null;
+                magicPlanDreamz = null;
             }
             return null;
         }

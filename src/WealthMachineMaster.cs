@@ -23,11 +23,11 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         /// </summary>
         public DataSet ProcessReportDataEx(ProcessParameters processParameters, string methodName)
         {
-            WealthMachine WealthMachine = null;
+            WealthMachine wealthMachine = null;
             try
             {
-                WealthMachine = new WealthMachine(this.dataLibrary);
-                return WealthMachine.ProcessReportDataEx(processParameters, methodName);
+                wealthMachine = new WealthMachine(this.dataLibrary);
+                return wealthMachine.ProcessReportDataEx(processParameters, methodName);
             }
             catch
             {
@@ -35,7 +35,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                WealthMachine = null;
+                wealthMachine = null;
             }
         }
         /// <summary>
@@ -43,11 +43,11 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
         /// </summary>
         public DataSet ProcessReportData(ProcessParameters processParameters)
         {
-            WealthMachine WealthMachine = null;
+            WealthMachine wealthMachine = null;
             try
             {
-                WealthMachine = new WealthMachine(this.dataLibrary);
-                return WealthMachine.ProcessReportData(processParameters);
+                wealthMachine = new WealthMachine(this.dataLibrary);
+                return wealthMachine.ProcessReportData(processParameters);
             }
             catch
             {
@@ -55,7 +55,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
             }
             finally
             {
-                WealthMachine = null;
+                wealthMachine = null;
             }
         }
     }
