@@ -32,7 +32,7 @@ namespace Bralerio.AppServices.DataAccess.SQLServerDAL.VMGold.MF
 				// spCompInsuCounselorData must return at least three result sets in the order
 				// education, loans, dreams; fewer makes the indexing below throw.
 				sqlQuery = "EXECUTE " + DBSettings.AppDBName(dataLib.DBInUse) + "." + DBSettings.DBObjectOwner + ".spCompInsuCounselorData " + quotationID;
-				ds = dataLib.ExecuteDataset(CommandType.Text, sqlQuery.ToString());
+				ds = dataLib.ExecuteDataset(CommandType.Text, sqlQuery);
 				ds.Tables[0].TableName = "EducationData";
 				ds.Tables[1].TableName = "LoansData";
 				ds.Tables[2].TableName = "DreamsData";
